@@ -1,0 +1,69 @@
+using UnityEngine;
+
+public class Opening : MonoBehaviour {
+	
+	public GUITextureCustomized fade;
+	public GUITextureCustomized openingLogo;
+	public GUIText loading;
+	public GUIText loadingS;
+	public float timeOpeningLogo = 2;
+	private bool requestGoToMainMenu;
+
+	// Use this for initialization
+	void Start () {
+		
+		//save manager
+		GameManager.Initialize();
+		
+		// fade texture initialization
+		fade.SetArea(Rects.fullScreen);
+		
+		InitLoading();
+
+		fade.FadeOff();
+	}
+	
+	void InitLoading(){
+		loading.font = FontManager.GetFont(0);
+		loading.text = TextManager.GetString(TextLibrary.TEXT_LOADING);
+		loading.material.color = GameManager.colorTimer;
+		loading.enabled = false;
+		
+		
+		loadingS.font = FontManager.GetFont(0);
+		loadingS.text = TextManager.GetString(TextLibrary.TEXT_LOADING);
+		loadingS.material.color = GameManager.colorTimerDark;
+		loadingS.enabled = false;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// After the fade-in finishes, every later frame calls GoToMainMenu again until the scene
+		// changes.
+		if (requestGoToMainMenu)
+		{
+			if (fade.IsFadeFinished())
+			{
+				loading.enabled = true;
+				loadingS.enabled = true;
+				GameManager.GoToMainMenu();
+			}
+		}
+		else
+		{
+			if (fade.IsFadeFinished())
+			{
+				// Update calls this every frame once the fade has finished, so several delayed
+				// calls can be queued before the first one sets requestGoToMainMenu.
+				Invoke("LoadMainMenu",timeOpeningLogo);
+			}
+		}
+	}
+		
+	void LoadMainMenu(){
+		requestGoToMainMenu = true;
+		fade.FadeOn();
+	}
+	
+	
+}
