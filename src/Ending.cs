@@ -47,12 +47,12 @@ public class Ending : MonoBehaviour
 		
 		// Shows only the scenery for the last stage type played; any type other than 0 or 1 shows
 		// the crater set.
-		if (Simulator.stageType == Simulator.STAGE_TYPE_0) {
+		if (Simulator.stageType == Simulator.STAGE_CEMETERY) {
 			cemeteryObjects.SetActiveRecursively (true);
 			swampObjects.SetActiveRecursively (false);
 			craterObjects.SetActiveRecursively (false);
 			
-		} else if (Simulator.stageType == Simulator.STAGE_TYPE_1) {
+		} else if (Simulator.stageType == Simulator.STAGE_SWAMP) {
 			cemeteryObjects.SetActiveRecursively (false);
 			swampObjects.SetActiveRecursively (true);
 			craterObjects.SetActiveRecursively (false);

@@ -26,6 +26,10 @@ public class Simulator :  MonoBehaviour {
 	public const int STAGE_CRATER = 2;
 	public const int STAGE_SWAMP = 1;
 
+	public const int STICK = 0;
+	public const int BAT = 1;
+	public const int SWORD = 2;
+
 	private const int TIME_TO_SHOW_GAMEOVER_AFTER_FAIL = 3;
 	
 	public const int ZOMBIE_SCORE 	= 115;
@@ -590,9 +594,8 @@ public class Simulator :  MonoBehaviour {
 	{
 		if (targetsId.Count > 0)
 		{
-			// Random.Range with int arguments excludes the upper bound, so the last id in
-			// targetsId is never picked; with a single id left, Range(0,0) returns 0.
-			currentTargetId = UnityEngine.Random.Range(0, targetsId.Count-1);
+			// Random.Range with int arguments excludes the upper bound, so any id left may be picked.
+			currentTargetId = UnityEngine.Random.Range(0, targetsId.Count);
 			int currentTargetIndex = (int)targetsId[currentTargetId];
 			currentTarget = targets[currentTargetIndex];
 			ShowMessage(TextManager.GetString(TextLibrary.TEXT_NEW_MISSION));
