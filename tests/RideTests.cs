@@ -1,0 +1,181 @@
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+public class RideTests : Play
+{
+	[Fact]
+	public void TheFirstTapLeavesThePauseScreenAndASwingOnAZombieScores ()
+	{
+		GameManager.GoToSimulator();
+		Run("wait 3");
+		Assert.Contains("button \"\" (0,0,800,480)", shown);
+		Assert.Equal(0, Rider.speedForward);
+		Run("tap 400 300");
+		Assert.True(global::Simulator.IsPlaying());
+		Assert.Equal(Rider.SPEED_NORMAL, Rider.speedForward);
+
+		string told = Run("tap 300 300", "touch Zombie Stick", "wait 1");
+		Assert.Contains("sound SFX_DECAPITATED", told);
+		Assert.Contains("label \"0000230\"", shown);
+		Assert.Equal(230, PlayerPrefs.GetInt("SCORE"));
+		Assert.Contains("PlayGameServices.submitScore YOUR_LEADERBOARD_ID 230", told);
+	}
+
+	[Fact]
+	public void AHeldAttackOnAZombieScoresHalf ()
+	{
+		ToRide();
+		Run("down 300 300", "wait 0.6", "touch Zombie Stick", "up", "wait 1");
+		Assert.Contains("label \"0000115\"", shown);
+	}
+
+	[Fact]
+	public void ACoinASoulAndAWeaponArePickedUp ()
+	{
+		ToRide();
+		Assert.Contains("sound SFX_COIN", Run("touch Coin Rider"));
+		Assert.False(GameObject.Find("Coin"));
+		Assert.True(GameObject.Find("FX_coin(Clone)"));
+
+		Assert.Contains("sound SFX_TURBO", Run("touch Soul Rider"));
+		Assert.Equal(Rider.SPEED_TURBO, Rider.speedForward);
+		Run("wait 6");
+		Assert.Equal(Rider.SPEED_NORMAL, Rider.speedForward);
+		Assert.Contains("label \"0000112\"", shown);
+
+		Assert.Equal(global::Simulator.STICK, Rider.currentWeapon);
+		Run("touch Weapon Rider");
+		Assert.Equal(global::Simulator.BAT, Rider.currentWeapon);
+		Assert.False(GameObject.Find("Weapon"));
+	}
+
+	[Fact]
+	public void AMissionStartsByItselfAndAMetOneUnlocksItsAchievement ()
+	{
+		ToRide();
+		Assert.Null(global::Simulator.currentTarget);
+		Assert.Contains("label \"New achievement\nassigned\"", Run("wait 3.2"));
+		Target target = global::Simulator.currentTarget;
+		target.currentZombies = target.currentPumps = target.currentTurbos = 0;
+		target.currentCoins = 1;
+		string told = Run("touch Coin Rider", "wait 0.1");
+		Assert.Contains("PlayGameServices.unlockAchievement " + target.googlePlayID, told);
+		Assert.Contains("sound SFX_MISSION_COMPLETED", told);
+		Assert.Contains("Achievement Unlocked!\n" + target.googlePlayName, shown);
+		Assert.Equal(512, global::Simulator.desireScore);
+		Assert.Null(global::Simulator.currentTarget);
+	}
+
+	[Fact]
+	public void AMissedMissionFailsAndTheNextOneFollows ()
+	{
+		ToRide();
+		Run("wait 3.2");
+		Target target = global::Simulator.currentTarget;
+		string told = Run("wait " + (target.seconds - 1));
+		Assert.Contains("sound SFX_BEEP", told);
+		Assert.DoesNotContain("SFX_MISSION_FAILED", told);
+		told = Run("wait 1.2");
+		Assert.Contains("sound SFX_MISSION_FAILED", told);
+		Assert.Contains("label \"Achievement fail!\"", shown);
+		Assert.Equal(target.seconds, target.currentSeconds);
+		Run("wait 3");
+		Assert.NotNull(global::Simulator.currentTarget);
+	}
+
+	[Fact]
+	public void EveryMissionComesUpUntilAllAreMet ()
+	{
+		ToRide();
+		string told = string.Empty;
+		for (int i = 0; i < 10; i++)
+		{
+			Run("wait 3.2");
+			Target target = global::Simulator.currentTarget;
+			target.currentCoins = target.currentZombies = target.currentPumps = target.currentTurbos = 0;
+			told += Run("wait 0.1");
+		}
+		MatchCollection unlocked = Regex.Matches(told, "unlockAchievement YOUR_ACHIEVEMENT_ID_(\\d)");
+		Assert.Equal(10, unlocked.Count);
+		for (int id = 0; id < 10; id++)
+		{
+			Assert.Contains(unlocked, match => match.Groups[1].Value == id.ToString());
+		}
+		// With the generator seeded as it is, the last mission listed comes up before the end.
+		Assert.NotEqual("9", unlocked[9].Groups[1].Value);
+		Run("wait 4");
+		Assert.Null(global::Simulator.currentTarget);
+	}
+
+	[Fact]
+	public void ThreePumpkinsEndInGameOverThenRetryReloadsTheRide ()
+	{
+		ToRide();
+		Assert.Contains("sound SFX_HIT_PLAYER", Run("touch Pumpkin Rider"));
+		Run("touch Pumpkin Rider");
+		Assert.True(GameObject.Find("Rider").GetComponent<Rider>().alive);
+		Run("touch Pumpkin Rider");
+		Assert.False(GameObject.Find("Rider").GetComponent<Rider>().alive);
+		Assert.Equal(0, Rider.speedForward);
+		Assert.Contains("text \"Game Over\"", shown);
+		Assert.DoesNotContain("Retry", Run("wait 2.8"));
+		Run("wait 0.3");
+		Assert.Contains("scene 3 Simulator", Tap("Retry"));
+	}
+
+	[Fact]
+	public void TheOptionsWindowLeadsBackToTheEnding ()
+	{
+		ToRide();
+		Tap("Default/pause");
+		Assert.False(global::Simulator.IsPlaying());
+		Assert.Contains("scene 4 Ending", Tap("Back to main menu"));
+	}
+
+	[Fact]
+	public void AZombieTooNearSlowsTimeAndARushSpeedsItUp ()
+	{
+		ToRide();
+		Run("tilt 1", "wait 1", "tilt 0");
+		Assert.Equal(1, Time.timeScale);
+		Assert.Contains("sound SFX_TIME_SLOW_DOWN", Run("wait 1.5"));
+		Assert.Equal(Rider.BULLET_TIME_SCALE, Time.timeScale);
+		Assert.Contains("sound SFX_TIME_RISE_UP", Run("key LeftArrow"));
+	}
+
+	[Fact]
+	public void TheWorldTurnsOnlyWhilePlaying ()
+	{
+		GameManager.GoToSimulator();
+		Run("wait 3");
+		Transform world = GameObject.Find("World").transform;
+		Assert.Equal(Quaternion.identity, world.rotation);
+		Run("tap 400 300", "wait 1");
+		Assert.NotEqual(Quaternion.identity, world.rotation);
+	}
+
+	[Fact]
+	public void TheCratersFireGoesOnAndOff ()
+	{
+		GameManager.GoToSimulator();
+		Run("wait 0.1");
+		Crater crater = GameObject.Find("Crater").GetComponent<Crater>();
+		Assert.False(crater.onFire);
+		Run("wait 1");
+		Assert.True(crater.onFire);
+		Run("wait 1");
+		Assert.False(crater.onFire);
+	}
+
+	[Fact]
+	public void TheLaunchersClonesAreGoneAfterASecond ()
+	{
+		GameManager.GoToSimulator();
+		Run("wait 0.1");
+		Assert.True(GameObject.Find("Spark(Clone)"));
+		Run("wait 1");
+		Assert.False(GameObject.Find("Spark(Clone)"));
+		Assert.False(GameObject.Find("Launcher"));
+	}
+}
