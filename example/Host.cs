@@ -156,8 +156,9 @@ public class Host
 	private static void Opening ()
 	{
 		Common();
+		GUITextureCustomized fade = Fade();
 		Opening opening = Add<Opening>("Opening");
-		opening.fade = Fade();
+		opening.fade = fade;
 		opening.openingLogo = Picture("openingLogo", new Rect(200, 140, 400, 200));
 		Add<CustomPlayGameServices>("PlayGameServices");
 		Blanks();
@@ -193,8 +194,9 @@ public class Host
 	private static void Simulator ()
 	{
 		Common();
+		GUITextureCustomized fade = Fade();
 		global::Simulator simulator = Add<global::Simulator>("Simulator");
-		simulator.fade = Fade();
+		simulator.fade = fade;
 		simulator.buttonAttackLeft = Picture("buttonAttackLeft", new Rect(0, 0, 100, 100));
 		simulator.buttonRushLeft = Picture("buttonRushLeft", new Rect(100, 0, 100, 100));
 		simulator.buttonRushRight = Picture("buttonRushRight", new Rect(600, 0, 100, 100));

@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using System.IO;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -104,7 +103,7 @@ public class MenuTests : Play
 	[Fact]
 	public void StartedInSpanishTheProgramShowsTheSpanishTexts ()
 	{
-		ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.ChangeExtension(typeof(Host).Assembly.Location, ".dll"));
+		ProcessStartInfo start = new ProcessStartInfo("dotnet", typeof(Host).Assembly.Location);
 		start.Environment["LANG"] = "es_ES.UTF-8";
 		start.RedirectStandardInput = start.RedirectStandardOutput = true;
 		using (Process program = Process.Start(start))

@@ -27,7 +27,7 @@ namespace UnityEngine
 		public static List<string> screen = new List<string>();
 		// Build order: each action builds the scene of its index.
 		public static Action[] levels;
-		public static bool building;
+		internal static bool building;
 		public static bool quit;
 		internal static float time;
 		internal static List<Object> toDestroy = new List<Object>();

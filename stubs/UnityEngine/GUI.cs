@@ -67,7 +67,7 @@ namespace UnityEngine
 			return new Rect(window.x + rect.x, window.y + rect.y, rect.width, rect.height);
 		}
 
-		internal static string Name (Texture texture)
+		private static string Name (Texture texture)
 		{
 			return texture == null ? string.Empty : texture.name;
 		}
