@@ -1,7 +1,7 @@
 // The engine's host part, which Unity itself plays: it registers the five scenes in the build order
 // that GameManager's LOAD_ constants name, builds each in code as its scene file would hold it (only
 // the objects and inspector values the scripts need, blank placeholders for art), loads scene 0 and
-// runs frames of 1/30 s of game time, fed typed commands.
+// runs frames of 1/30 s of real time (game time runs at Time.timeScale), fed typed commands.
 using System;
 using System.Reflection;
 using System.Text;
@@ -10,6 +10,20 @@ using UnityEngine;
 public class Host
 {
 	public const float FRAME_TIME = 1f / 30;
+	// The rider's clips as its assets hold them: LOOP and the clips that loop with no event, then each
+	// RiderAnimations method with the clips whose event at their end calls it. Any other clip plays
+	// once with no event.
+	private const string LOOP = "";
+	private static readonly string[][] RIDER_CLIPS = {
+		new string[] { LOOP, "idle_c", "idle_stick_on_shoulders_c", "turbo_cicle_c", "attack_left_hold_loop_c", "attack_right_hold_loop_c" },
+		new string[] { "CheckHitLeftEnds", "attack_left_c" },
+		new string[] { "CheckHitRightEnds", "attack_right_custom_c" },
+		new string[] { "AttackHoldLeftLoop", "attack_left_hold_init_c", "attack_left_hold_hit_c" },
+		new string[] { "AttackHoldRightLoop", "attack_right_hold_init_c", "attack_right_hold_hit_c" },
+		new string[] { "DieDown", "fall_projection_c" },
+		new string[] { "UpdateIdle", "attack_left_return_c", "attack_right_return_c", "rush_left_c", "rush_right_c", "turn_left_c", "turn_right_c",
+			"turbo_turn_left_c", "turbo_turn_right_c", "turbo_init_c", "turbo_finish_c", "receive_pump_c", "idle_rolling_stick_c", "idle_ok_c" }
+	};
 
 	public Host ()
 	{
@@ -84,8 +98,9 @@ public class Host
 	}
 
 	/// <summary>
-	/// What happened since the last report, then the last frame's screen: the GUITexts shown, then
-	/// what OnGUI drew.
+	/// What happened since the last report, then the last frame's screen: the GUITexts shown, the
+	/// GUITextures seen (y down from the top), the tutorial pictures shown with their x, then what
+	/// OnGUI drew.
 	/// </summary>
 	public string Report ()
 	{
@@ -101,6 +116,23 @@ public class Host
 			if (text && text.enabled && text.text.Length > 0 && o.activeInHierarchy)
 			{
 				report.AppendLine("text \"" + text.text + "\"");
+			}
+		}
+		foreach (GameObject o in Engine.objects)
+		{
+			GUITexture texture = o.GetComponent<GUITexture>();
+			if (texture && texture.enabled && texture.color.a > 0 && o.activeInHierarchy)
+			{
+				Rect inset = texture.pixelInset;
+				report.AppendLine("texture \"" + texture.texture.name + "\" " + new Rect(inset.x, Screen.height - inset.y - inset.height, inset.width, inset.height));
+			}
+		}
+		foreach (GameObject o in Engine.objects)
+		{
+			TutorialPics picture = o.GetComponent<TutorialPics>();
+			if (picture && picture.enabled)
+			{
+				report.AppendLine(FormattableString.Invariant($"picture \"{o.name}\" x {o.transform.position.x}"));
 			}
 		}
 		foreach (string line in Engine.screen)
@@ -209,7 +241,21 @@ public class Host
 
 		Rider rider = Add<Rider>("Rider", new Vector3(0, 100, 0));
 		rider.gameObject.tag = "Rider";
-		rider.gameObject.AddComponent<Animation>();
+		Animation clips = rider.gameObject.AddComponent<Animation>();
+		foreach (string[] row in RIDER_CLIPS)
+		{
+			for (int i = 1; i < row.Length; i++)
+			{
+				if (row[0] == LOOP)
+				{
+					clips[row[i]].wrapMode = WrapMode.Loop;
+				}
+				else
+				{
+					clips[row[i]].clip.AddEvent(new AnimationEvent { functionName = row[0], time = AnimationState.LENGTH });
+				}
+			}
+		}
 		rider.gameObject.AddComponent<Collider>();
 		RiderAnimations riderAnimations = rider.gameObject.AddComponent<RiderAnimations>();
 		riderAnimations.rider = rider;
@@ -217,17 +263,34 @@ public class Host
 		Add<Collider>("Stick", new Vector3(0, 110, 5), rider.transform).gameObject.tag = "Stick";
 		simulator.rider = rider;
 
-		// The world turns under the rider; the zombie stands aside of the rider's way.
+		// The world turns under the rider and holds enough for any one mission, aside of the rider's
+		// way: only the first zombie is a tilt away from it.
 		Transform world = Add<WorldRotation>("World").transform;
-		Zombie zombie = Add<Zombie>("Zombie", new Vector3(100, 100, 200), world);
-		zombie.gameObject.AddComponent<Collider>();
-		zombie.zombie = Add<Animation>("ZombieModel", zombie.transform.position, zombie.transform).gameObject;
-		Add<Coin>("Coin", new Vector3(-30, 100, 150), world).gameObject.AddComponent<Collider>();
-		Add<Soul>("Soul", new Vector3(30, 100, 250), world).gameObject.AddComponent<Collider>();
-		Weapon weapon = Add<Weapon>("Weapon", new Vector3(0, 100, 300), world);
-		weapon.weaponType = global::Simulator.BAT;
-		weapon.gameObject.AddComponent<Collider>();
-		Add<Collider>("Pumpkin", new Vector3(0, 100, 350), world).gameObject.tag = "Pumpkin";
+		for (int i = 1; i <= 5; i++)
+		{
+			Zombie zombie = Add<Zombie>("Zombie" + i, new Vector3(100 * i, 100, 200), world);
+			zombie.gameObject.AddComponent<Collider>();
+			zombie.zombie = Add<Animation>("ZombieModel", zombie.transform.position, zombie.transform).gameObject;
+		}
+		for (int i = 1; i <= 10; i++)
+		{
+			Add<Coin>("Coin" + i, new Vector3(-30 * i, 100, 150), world).gameObject.AddComponent<Collider>();
+		}
+		for (int i = 1; i <= 8; i++)
+		{
+			Add<Collider>("Pumpkin" + i, new Vector3(-30 * i, 100, 350), world).gameObject.tag = "Pumpkin";
+		}
+		for (int i = 1; i <= 2; i++)
+		{
+			Add<Soul>("Soul" + i, new Vector3(-30 * i, 100, 250), world).gameObject.AddComponent<Collider>();
+		}
+		string[] weapons = { "Bat", "Sword" };
+		for (int i = 0; i < weapons.Length; i++)
+		{
+			Weapon weapon = Add<Weapon>(weapons[i], new Vector3(-30 * (i + 1), 100, 300), world);
+			weapon.weaponType = global::Simulator.BAT + i;
+			weapon.gameObject.AddComponent<Collider>();
+		}
 		Add<Crater>("Crater", new Vector3(0, 100, -200), world);
 		Add<FixRotationToWorld>("Tree", new Vector3(40, -60, 80), world);
 

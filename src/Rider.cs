@@ -16,6 +16,8 @@ public class Rider : MonoBehaviour
 	public const float TIME_TO_HOLD_ATTACK 	= 0.5f;
 	public const float TIME_TO_NEW_TARGET 	= 3.0f;
 	public const float BULLET_TIME_SCALE 	= 0.3f;
+	// The accelerometer's x past which a resting rider leans into a turn.
+	public const float TILT_TO_TURN 		= 0.3f;
 
 	public static int currentWeapon;
 	public static float speedForward;
@@ -49,6 +51,14 @@ public class Rider : MonoBehaviour
 			position.x += SPEED_RUSH * Time.deltaTime;
 		}
 		transform.position = position;
+		if(riderAnimations.onIdle && !riderAnimations.onTurnLeft && Input.acceleration.x < -TILT_TO_TURN)
+		{
+			riderAnimations.TurnLeft();
+		}
+		else if(riderAnimations.onIdle && !riderAnimations.onTurnRight && Input.acceleration.x > TILT_TO_TURN)
+		{
+			riderAnimations.TurnRight();
+		}
 		// An attack still pushed half a second after it began turns into a hold attack, once.
 		if(pushedAttackLeft || pushedAttackRight)
 		{
@@ -157,7 +167,21 @@ public class Rider : MonoBehaviour
 	}
 	void OnTriggerEnter(Collider collider)
 	{
-		if(alive && collider.transform.tag == "Pumpkin")
+		// A pumpkin met during a swing is smashed; any other hits the rider.
+		if(alive && collider.transform.tag == "Pumpkin" && riderAnimations.attackOn)
+		{
+			Simulator.desireScore += Simulator.PUMPKIN_SCORE;
+			Simulator.timer += Simulator.PUMPKIN_TIME;
+			if(Simulator.currentTarget != null)
+			{
+				Simulator.currentTarget.currentPumps--;
+				if(Simulator.currentTarget.currentPumps < 0)
+				{
+					Simulator.currentTarget.currentPumps = 0;
+				}
+			}
+		}
+		else if(alive && collider.transform.tag == "Pumpkin")
 		{
 			riderFX.ShowHit();
 			SoundManager.PlayOnce(SoundManager.SFX_HIT_PLAYER);

@@ -12,8 +12,8 @@ public class MeshCombineUtility
 	}
 
 	/// <summary>
-	/// Vertices and normals are carried through each instance's transform, uvs kept, and each
-	/// sub-mesh's triangles renumbered into the one mesh. The triangles stay a list, strips or not.
+	/// Vertices are carried through each instance's transform, and each sub-mesh's triangles
+	/// renumbered into the one mesh. The triangles stay a list, strips or not.
 	/// </summary>
 	public static Mesh Combine (MeshInstance[] combines, bool generateStrips)
 	{
@@ -24,8 +24,6 @@ public class MeshCombineUtility
 			triangleCount += combine.mesh.GetTriangles(combine.subMeshIndex).Length;
 		}
 		Vector3[] vertices = new Vector3[vertexCount];
-		Vector3[] normals = new Vector3[vertexCount];
-		Vector2[] uv = new Vector2[vertexCount];
 		int[] triangles = new int[triangleCount];
 		int vertexOffset = 0, triangleOffset = 0;
 		foreach (MeshInstance combine in combines)
@@ -34,14 +32,6 @@ public class MeshCombineUtility
 			for (int i = 0; i < mesh.vertices.Length; i++)
 			{
 				vertices[vertexOffset + i] = combine.transform.MultiplyPoint(mesh.vertices[i]);
-				if (i < mesh.normals.Length)
-				{
-					normals[vertexOffset + i] = combine.transform.MultiplyVector(mesh.normals[i]);
-				}
-				if (i < mesh.uv.Length)
-				{
-					uv[vertexOffset + i] = mesh.uv[i];
-				}
 			}
 			foreach (int index in mesh.GetTriangles(combine.subMeshIndex))
 			{
@@ -52,8 +42,6 @@ public class MeshCombineUtility
 		Mesh combined = new Mesh();
 		combined.name = "Combined Mesh";
 		combined.vertices = vertices;
-		combined.normals = normals;
-		combined.uv = uv;
 		combined.SetTriangles(triangles, 0);
 		return combined;
 	}

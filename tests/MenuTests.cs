@@ -13,6 +13,15 @@ public class MenuTests : Play
 	}
 
 	[Fact]
+	public void TheOpeningShowsItsLogoAndItsFadeOnlyUntilItHasFadedOff ()
+	{
+		Assert.Contains("texture \"fade\" (0,0,800,480)", Run("wait 1"));
+		Assert.Contains("texture \"openingLogo\" (200,140,400,200)", shown);
+		Assert.DoesNotContain("texture \"fade\"", Run("wait 1"));
+		Assert.Contains("texture \"openingLogo\"", shown);
+	}
+
+	[Fact]
 	public void GameServicesSignInOnceAtTheOpening ()
 	{
 		string told = Run("wait 8");
@@ -82,13 +91,13 @@ public class MenuTests : Play
 	public void TutorialTapsWalkThePicturesAndTextsThenLoadTheRide ()
 	{
 		Assert.Contains("Turn your terminal", ToTutorial());
-		Assert.False(GameObject.Find("Pic1").GetComponent<TutorialPics>().enabled);
+		Assert.DoesNotContain("picture", shown);
 		Assert.Contains("To avoid nearby", Run("tap 400 300", "wait 0.2"));
-		Assert.True(GameObject.Find("Pic1").GetComponent<TutorialPics>().enabled);
+		Assert.Contains("picture \"Pic1\" x 393", shown);
 		Assert.Contains("Slide your finger", Run("tap 400 300", "wait 0.2"));
 		Assert.Contains("Hold down", Run("tap 400 300", "wait 0.2"));
 		Assert.Contains("Catching a mission", Run("tap 400 300", "wait 0.2"));
-		Assert.True(GameObject.Find("Pic4").GetComponent<TutorialPics>().enabled);
+		Assert.Contains("picture \"Pic4\"", shown);
 		Assert.DoesNotContain("scene 3", shown);
 		Assert.Contains("scene 3 Simulator", Run("tap 400 300"));
 	}

@@ -29,6 +29,8 @@ public class PartsTests : Play
 	[InlineData(1000, "big")]
 	public void FontManagerPicksTheFontsByScreenHeight (int height, string font)
 	{
+		// The run's rects are set once, at the first scene's start: that start keeps the host's screen.
+		Run("wait 0.1");
 		Screen.height = height;
 		Application.LoadLevel(GameManager.LOAD_ENDING);
 		Run("wait 0.1");

@@ -4,6 +4,16 @@ using Xunit;
 
 public class RideTests : Play
 {
+	private static RiderAnimations RiderAnimations ()
+	{
+		return GameObject.Find("Rider").GetComponent<RiderAnimations>();
+	}
+
+	private static bool Playing (string clip)
+	{
+		return GameObject.Find("Rider").animation.IsPlaying(clip);
+	}
+
 	[Fact]
 	public void TheFirstTapLeavesThePauseScreenAndASwingOnAZombieScores ()
 	{
@@ -15,7 +25,7 @@ public class RideTests : Play
 		Assert.True(global::Simulator.IsPlaying());
 		Assert.Equal(Rider.SPEED_NORMAL, Rider.speedForward);
 
-		string told = Run("tap 300 300", "touch Zombie Stick", "wait 1");
+		string told = Run("tap 300 300", "touch Zombie1 Stick", "wait 1");
 		Assert.Contains("sound SFX_DECAPITATED", told);
 		Assert.Contains("label \"0000230\"", shown);
 		Assert.Equal(230, PlayerPrefs.GetInt("SCORE"));
@@ -26,45 +36,114 @@ public class RideTests : Play
 	public void AHeldAttackOnAZombieScoresHalf ()
 	{
 		ToRide();
-		Run("down 300 300", "wait 0.6", "touch Zombie Stick", "up", "wait 1");
+		Run("down 300 300", "wait 0.6", "touch Zombie1 Stick", "wait 0.6");
+		Assert.True(Playing("attack_left_hold_loop_c"));
+		Run("up", "wait 1");
 		Assert.Contains("label \"0000115\"", shown);
+		Assert.True(RiderAnimations().onIdle);
+		Assert.True(Playing("idle_c") || Playing("idle_stick_on_shoulders_c"));
+	}
+
+	[Fact]
+	public void APlainSwingEndsWithItsClips ()
+	{
+		ToRide();
+		Run("tap 300 300", "wait 2", "touch Zombie2 Stick");
+		Assert.Equal(0, global::Simulator.desireScore);
+		Assert.False(RiderAnimations().attackOn);
+	}
+
+	[Fact]
+	public void ASecondRushPressDuringARushMovesNoFurther ()
+	{
+		ToRide();
+		Transform rider = GameObject.Find("Rider").transform;
+		float start = rider.position.x;
+		Run("key LeftArrow", "wait 2");
+		float oneRush = start - rider.position.x;
+		Assert.True(oneRush > 0);
+		start = rider.position.x;
+		Run("key LeftArrow", "wait 0.43", "key LeftArrow", "wait 2");
+		Assert.Equal(oneRush, start - rider.position.x, 3);
+	}
+
+	[Fact]
+	public void ATiltPastTheThresholdTurnsARestingRiderOnly ()
+	{
+		ToRide();
+		Run("tilt -0.2");
+		Assert.False(Playing("turn_left_c"));
+		Run("tilt -0.5");
+		Assert.True(Playing("turn_left_c"));
+		Run("tilt 0", "wait 1", "tap 300 300", "tilt -0.5");
+		Assert.True(Playing("attack_left_c"));
 	}
 
 	[Fact]
 	public void ACoinASoulAndAWeaponArePickedUp ()
 	{
 		ToRide();
-		Assert.Contains("sound SFX_COIN", Run("touch Coin Rider"));
-		Assert.False(GameObject.Find("Coin"));
+		Assert.Contains("sound SFX_COIN", Run("touch Coin1 Rider"));
+		Assert.False(GameObject.Find("Coin1"));
 		Assert.True(GameObject.Find("FX_coin(Clone)"));
 
-		Assert.Contains("sound SFX_TURBO", Run("touch Soul Rider"));
+		Assert.Contains("sound SFX_TURBO", Run("touch Soul1 Rider"));
 		Assert.Equal(Rider.SPEED_TURBO, Rider.speedForward);
-		Run("wait 6");
+		Run("wait 5.5");
 		Assert.Equal(Rider.SPEED_NORMAL, Rider.speedForward);
+		Assert.True(Playing("turbo_finish_c"));
 		Assert.Contains("label \"0000112\"", shown);
 
 		Assert.Equal(global::Simulator.STICK, Rider.currentWeapon);
-		Run("touch Weapon Rider");
+		Run("touch Bat Rider");
 		Assert.Equal(global::Simulator.BAT, Rider.currentWeapon);
-		Assert.False(GameObject.Find("Weapon"));
+		Assert.False(GameObject.Find("Bat"));
 	}
 
 	[Fact]
-	public void AMissionStartsByItselfAndAMetOneUnlocksItsAchievement ()
+	public void AMissionStartsByItselfAndIsMetByPlay ()
 	{
 		ToRide();
 		Assert.Null(global::Simulator.currentTarget);
 		Assert.Contains("label \"New achievement\nassigned\"", Run("wait 3.2"));
 		Target target = global::Simulator.currentTarget;
-		target.currentZombies = target.currentPumps = target.currentTurbos = 0;
-		target.currentCoins = 1;
-		string told = Run("touch Coin Rider", "wait 0.1");
+		string told = string.Empty;
+		for (int i = 1; i <= target.numOfPumps; i++)
+		{
+			told += Run("tap 300 300", "touch Pumpkin" + i + " Rider");
+		}
+		for (int i = 1; i <= target.numOfZombies; i++)
+		{
+			told += Run("tap 300 300", "touch Zombie" + i + " Stick");
+		}
+		for (int i = 1; i <= target.numOfCoins; i++)
+		{
+			told += Run("touch Coin" + i + " Rider");
+		}
+		for (int i = 1; i <= target.numOfTurbos; i++)
+		{
+			told += Run("touch Soul" + i + " Rider");
+		}
 		Assert.Contains("PlayGameServices.unlockAchievement " + target.googlePlayID, told);
 		Assert.Contains("sound SFX_MISSION_COMPLETED", told);
 		Assert.Contains("Achievement Unlocked!\n" + target.googlePlayName, shown);
-		Assert.Equal(512, global::Simulator.desireScore);
+		int earned = target.numOfPumps * global::Simulator.PUMPKIN_SCORE + target.numOfZombies * 230 + target.numOfCoins * global::Simulator.COIN_SCORE + target.numOfTurbos * global::Simulator.SOUL_SCORE;
+		Assert.Equal(earned + global::Simulator.TARGET_SCORE, global::Simulator.desireScore);
 		Assert.Null(global::Simulator.currentTarget);
+	}
+
+	[Fact]
+	public void APumpkinMetInASwingIsSmashedAndTakesNoLife ()
+	{
+		ToRide();
+		Run("wait 3.2");
+		Target target = global::Simulator.currentTarget;
+		int pumps = target.currentPumps;
+		string told = Run("tap 300 300", "touch Pumpkin1 Rider");
+		Assert.DoesNotContain("SFX_HIT_PLAYER", told);
+		Assert.Equal(global::Simulator.PUMPKIN_SCORE, global::Simulator.desireScore);
+		Assert.Equal(pumps - 1, target.currentPumps);
+		Assert.Equal(3, GameObject.Find("Simulator").GetComponent<global::Simulator>().currentLifes);
 	}
 
 	[Fact]
@@ -112,14 +191,17 @@ public class RideTests : Play
 	public void ThreePumpkinsEndInGameOverThenRetryReloadsTheRide ()
 	{
 		ToRide();
-		Assert.Contains("sound SFX_HIT_PLAYER", Run("touch Pumpkin Rider"));
-		Run("touch Pumpkin Rider");
+		Assert.Contains("sound SFX_HIT_PLAYER", Run("touch Pumpkin1 Rider"));
+		Run("touch Pumpkin1 Rider");
 		Assert.True(GameObject.Find("Rider").GetComponent<Rider>().alive);
-		Run("touch Pumpkin Rider");
+		Run("touch Pumpkin1 Rider");
 		Assert.False(GameObject.Find("Rider").GetComponent<Rider>().alive);
 		Assert.Equal(0, Rider.speedForward);
 		Assert.Contains("text \"Game Over\"", shown);
-		Assert.DoesNotContain("Retry", Run("wait 2.8"));
+		Assert.True(Playing("fall_projection_c"));
+		Run("wait 2");
+		Assert.True(Playing("fall_stop_c"));
+		Assert.DoesNotContain("Retry", Run("wait 0.8"));
 		Run("wait 0.3");
 		Assert.Contains("scene 3 Simulator", Tap("Retry"));
 	}
@@ -134,13 +216,20 @@ public class RideTests : Play
 	}
 
 	[Fact]
-	public void AZombieTooNearSlowsTimeAndARushSpeedsItUp ()
+	public void AZombieTooNearSlowsTimeAndASwingsEndOrARushSpeedsItUp ()
 	{
 		ToRide();
 		Run("tilt 1", "wait 1", "tilt 0");
 		Assert.Equal(1, Time.timeScale);
 		Assert.Contains("sound SFX_TIME_SLOW_DOWN", Run("wait 1.5"));
 		Assert.Equal(Rider.BULLET_TIME_SCALE, Time.timeScale);
+		Run("tap 300 300");
+		Assert.Equal(Rider.BULLET_TIME_SCALE, Time.timeScale);
+		Assert.Contains("sound SFX_TIME_RISE_UP", Run("wait 6"));
+		Assert.Equal(1, Time.timeScale);
+
+		// The world brings the zombie round again.
+		Assert.Contains("sound SFX_TIME_SLOW_DOWN", Run("wait 18"));
 		Assert.Contains("sound SFX_TIME_RISE_UP", Run("key LeftArrow"));
 	}
 

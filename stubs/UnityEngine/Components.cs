@@ -84,6 +84,28 @@ namespace UnityEngine
 		}
 	}
 
+	public enum WrapMode
+	{
+		Once,
+		Loop
+	}
+
+	public class AnimationEvent
+	{
+		public string functionName;
+		public float time;
+	}
+
+	public class AnimationClip : Object
+	{
+		internal List<AnimationEvent> events = new List<AnimationEvent>();
+
+		public void AddEvent (AnimationEvent animationEvent)
+		{
+			events.Add(animationEvent);
+		}
+	}
+
 	public class AnimationState
 	{
 		// Every clip here is a blank one of this many seconds.
@@ -91,10 +113,13 @@ namespace UnityEngine
 
 		public float speed = 1;
 		public float time;
+		public WrapMode wrapMode;
+		public readonly AnimationClip clip = new AnimationClip();
 	}
 
 	/// <summary>
-	/// Plays one clip at a time; a clip stops at its end.
+	/// Plays one clip at a time. A Once clip stops and rewinds at its end; a Loop clip wraps its time.
+	/// Each event whose time the clip passes in a frame calls that method on the object.
 	/// </summary>
 	public class Animation : Behaviour
 	{
@@ -114,23 +139,49 @@ namespace UnityEngine
 			}
 		}
 
+		// The clip already playing goes on from where it is; another one stops it and rewinds it.
 		public bool Play (string clipName)
 		{
-			playing = this[clipName];
-			playing.time = 0;
+			AnimationState state = this[clipName];
+			if (playing != state)
+			{
+				if (playing != null)
+				{
+					playing.time = 0;
+				}
+				playing = state;
+			}
 			return true;
 		}
 
 		public bool IsPlaying (string clipName)
 		{
-			return playing != null && playing == this[clipName] && playing.time < AnimationState.LENGTH;
+			return playing != null && playing == this[clipName];
 		}
 
+		// A frame is shorter than a clip, so a loop passes each of its events at most once a frame.
 		internal void Advance (float seconds)
 		{
-			if (playing != null)
+			AnimationState state = playing;
+			if (state == null)
 			{
-				playing.time += seconds * playing.speed;
+				return;
+			}
+			float from = state.time, to = from + seconds * state.speed;
+			bool loop = state.wrapMode == WrapMode.Loop;
+			state.time = loop ? to % AnimationState.LENGTH : to;
+			if (!loop && to >= AnimationState.LENGTH)
+			{
+				state.time = 0;
+				playing = null;
+			}
+			foreach (AnimationEvent animationEvent in state.clip.events)
+			{
+				float at = animationEvent.time;
+				if (from < at && at <= to || loop && from < at + AnimationState.LENGTH && at + AnimationState.LENGTH <= to)
+				{
+					gameObject.SendMessage(animationEvent.functionName, animationEvent);
+				}
 			}
 		}
 
@@ -175,26 +226,22 @@ namespace UnityEngine
 		public Mesh sharedMesh
 		{
 			get { return mesh; }
-			set { mesh = value; }
 		}
 	}
 
 	public class Mesh : Object
 	{
 		public Vector3[] vertices = new Vector3[0];
-		public Vector3[] normals = new Vector3[0];
-		public Vector2[] uv = new Vector2[0];
 		private int[][] triangles = { new int[0] };
 
 		public int subMeshCount
 		{
 			get { return triangles.Length; }
-			set { Array.Resize(ref triangles, value); }
 		}
 
 		public int[] GetTriangles (int subMesh)
 		{
-			return triangles[subMesh] ?? new int[0];
+			return triangles[subMesh];
 		}
 
 		public void SetTriangles (int[] subMeshTriangles, int subMesh)

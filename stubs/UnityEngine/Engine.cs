@@ -248,7 +248,6 @@ namespace UnityEngine
 
 	public enum SystemLanguage
 	{
-		English,
 		Spanish,
 		German,
 		French,
