@@ -168,11 +168,10 @@ namespace UnityEngine
 				return;
 			}
 			float from = state.time, to = from + seconds * state.speed;
-			bool loop = state.wrapMode == WrapMode.Loop;
-			state.time = loop ? to % AnimationState.LENGTH : to;
-			if (!loop && to >= AnimationState.LENGTH)
+			bool loop = state.wrapMode == WrapMode.Loop, ends = !loop && to >= AnimationState.LENGTH;
+			state.time = ends ? 0 : to % AnimationState.LENGTH;
+			if (ends)
 			{
-				state.time = 0;
 				playing = null;
 			}
 			foreach (AnimationEvent animationEvent in state.clip.events)
