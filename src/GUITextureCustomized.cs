@@ -27,7 +27,7 @@ public class GUITextureCustomized : MonoBehaviour {
   private Color colorHilighted;
   private Color colorNormal;
   private Color colorOff;
-  private Color colorOn;
+  private Color colorOn = new Color(1f, 1f, 1f, 1f);
 
   private GUITexture gui = null;
 
@@ -233,11 +233,9 @@ public class GUITextureCustomized : MonoBehaviour {
           return true;
         }
       } else if (Input.GetMouseButtonUp(0)) {
-        // The highlight is cleared only when the release happens over the texture.
-        if (guiTexture.HitTest(Input.mousePosition)) {
-          if (allowHilighted) {
-            ResetTexture();
-          }
+        // The highlight is cleared on any release, over the texture or off it.
+        if (allowHilighted) {
+          ResetTexture();
         }
       }
     }

@@ -320,7 +320,7 @@ public class MainMenu : MonoBehaviour {
 		else if (GUILayout.Button(TextManager.GetString(TextLibrary.TEXT_CONTINUE), styleButtonExtrasOptions)){ // CONTINUE
 			SoundManager.PlayOnce(SoundManager.BUTTON_CLICK);
 			LeaveMainMenu();
-			GameManager.GoToTutorial();
+			GameManager.LoadGame();
 		}
 		
 		GUILayout.EndVertical();

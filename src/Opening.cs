@@ -51,10 +51,10 @@ public class Opening : MonoBehaviour {
 		}
 		else
 		{
-			if (fade.IsFadeFinished())
+			if (fade.IsFadeFinished() && !IsInvoking("LoadMainMenu"))
 			{
-				// Update calls this every frame once the fade has finished, so several delayed
-				// calls can be queued before the first one sets requestGoToMainMenu.
+				// Update runs every frame once the fade has finished, so the delayed call is
+				// queued only while none is pending.
 				Invoke("LoadMainMenu",timeOpeningLogo);
 			}
 		}

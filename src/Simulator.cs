@@ -504,7 +504,7 @@ public class Simulator :  MonoBehaviour {
 	{
 		fade.SetColorOff();
 		gameOver.enabled = false;
-		gameOverS.enabled = true;
+		gameOverS.enabled = false;
 		state = Simulator.STATE_SHOWING_RETRY;
 	}
 	

@@ -38,7 +38,7 @@ public class Soul : MonoBehaviour
 				FX_hit_0.emit = true;
 				FX_hit_1.emit = true;
 				FX_hit_2.emit = true;
-				FX_hit_3.emit = false;
+				FX_hit_3.emit = true;
 				if(Simulator.currentTarget!=null)
 				{
 					Simulator.currentTarget.currentTurbos--;

@@ -243,7 +243,7 @@ public class TextLibrary : MonoBehaviour
 								"A propos de nous",
 								"Niveau",
 								"terminé!",
-								"Nouvelle réalisation/nattribué",
+								"Nouvelle réalisation\nattribué",
 								"Mission accomplie!",
 								"Mission incomplète!",
 								"Tournez votre\nterminal pour déplacer\nle personnage.",

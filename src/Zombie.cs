@@ -83,8 +83,11 @@ public class Zombie : MonoBehaviour
 					// On a swing both stick and sword behead. On a hold only the sword does.
 					if(Rider.currentWeapon == Simulator.SWORD || Rider.currentWeapon == Simulator.STICK)
 					{
-						head_secondary.active = true;
-						head_original.active = false;
+						if(head_secondary!=null)
+						{
+							head_secondary.active = true;
+							head_original.active = false;
+						}
 						alive = false;
 						zombie.animation.Play("head_chop");
 						FX_bloody_head.SetActiveRecursively(true);
@@ -114,8 +117,11 @@ public class Zombie : MonoBehaviour
 					Simulator.timer += 7.0f;
 					if(Rider.currentWeapon == Simulator.SWORD)
 					{
-						head_secondary.active = true;
-						head_original.active = false;
+						if(head_secondary!=null)
+						{
+							head_secondary.active = true;
+							head_original.active = false;
+						}
 						alive = false;
 						zombie.animation.Play("head_chop");
 						FX_bloody_head.SetActiveRecursively(true);
@@ -147,7 +153,7 @@ public class Zombie : MonoBehaviour
 						zombie.animation.Play("right_hold_hit");
 					}
 				}
-				if(Simulator.currentTarget!=null)
+				if(!alive && Simulator.currentTarget!=null)
 				{
 					Simulator.currentTarget.currentZombies--;
 					// Clamped at zero, so kills beyond the goal keep the count at zero.

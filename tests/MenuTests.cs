@@ -42,14 +42,20 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void WithASavedGameATapOffersStartAndContinue ()
+	public void WithASavedGameATapOffersStartAndContinueResumesIt ()
 	{
+		GameManager.currentLevel = 2;
+		GameManager.currentScore = 700;
 		GameManager.SaveProgress();
+		GameManager.currentLevel = 1;
+		GameManager.currentScore = 0;
 		ToMainMenu();
 		Run("tap 400 300");
 		Assert.Contains("button \"Start\"", shown);
 		Assert.DoesNotContain("scene 2", shown);
-		Assert.Contains("scene 2 Tutorial", Tap("Continue"));
+		Assert.Contains("scene 3 Simulator", Tap("Continue"));
+		Assert.Equal(3, GameManager.currentLevel);
+		Assert.Equal(700, GameManager.currentScore);
 	}
 
 	[Fact]

@@ -30,6 +30,10 @@ public class RideTests : Play
 		Assert.Contains("label \"0000230\"", shown);
 		Assert.Equal(230, PlayerPrefs.GetInt("SCORE"));
 		Assert.Contains("PlayGameServices.submitScore YOUR_LEADERBOARD_ID 230", told);
+
+		// A zombie without a second head is still beheaded.
+		GameObject.Find("Zombie2").GetComponent<Zombie>().head_secondary = null;
+		Assert.Contains("sound SFX_DECAPITATED", Run("tap 300 300", "touch Zombie2 Stick"));
 	}
 
 	[Fact]
@@ -107,6 +111,10 @@ public class RideTests : Play
 		Assert.Null(global::Simulator.currentTarget);
 		Assert.Contains("label \"New achievement\nassigned\"", Run("wait 3.2"));
 		Target target = global::Simulator.currentTarget;
+		// A stick that meets a zombie outside a swing kills nothing and counts nothing.
+		int zombies = target.currentZombies;
+		Run("touch Zombie1 Stick");
+		Assert.Equal(zombies, target.currentZombies);
 		string told = string.Empty;
 		for (int i = 1; i <= target.numOfPumps; i++)
 		{

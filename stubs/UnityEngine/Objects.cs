@@ -304,6 +304,11 @@ namespace UnityEngine
 			Engine.invocations.Add(new Engine.Invocation { behaviour = this, method = methodName, due = Engine.time + time, repeatRate = repeatRate });
 		}
 
+		public bool IsInvoking (string methodName)
+		{
+			return Engine.invocations.Exists(invocation => invocation.behaviour == this && invocation.method == methodName);
+		}
+
 		internal override Component Copy ()
 		{
 			MonoBehaviour copy = (MonoBehaviour)base.Copy();
