@@ -188,9 +188,8 @@ public class Host
 	private static void Opening ()
 	{
 		Common();
-		GUITextureCustomized fade = Fade();
 		Opening opening = Add<Opening>("Opening");
-		opening.fade = fade;
+		opening.fade = Fade();
 		opening.openingLogo = Picture("openingLogo", new Rect(200, 140, 400, 200));
 		Add<CustomPlayGameServices>("PlayGameServices");
 		Blanks();
@@ -199,9 +198,8 @@ public class Host
 	private static void MainMenu ()
 	{
 		Common();
-		GUITextureCustomized fade = Fade();
 		MainMenu menu = Add<MainMenu>("MainMenu");
-		menu.fade = fade;
+		menu.fade = Fade();
 		menu.cover = Picture("cover", new Rect());
 		Add<AdmobLauncher>("Banner").adType = AdmobLauncher.AdType.BANNER;
 		Blanks();
@@ -210,9 +208,8 @@ public class Host
 	private static void Tutorial ()
 	{
 		Common();
-		GUITextureCustomized fade = Fade();
 		Tutorial tutorial = Add<Tutorial>("Tutorial");
-		tutorial.fade = fade;
+		tutorial.fade = Fade();
 		tutorial.pics = new TutorialPics[5];
 		for (int i = 0; i < tutorial.pics.Length; i++)
 		{
@@ -226,9 +223,8 @@ public class Host
 	private static void Simulator ()
 	{
 		Common();
-		GUITextureCustomized fade = Fade();
 		global::Simulator simulator = Add<global::Simulator>("Simulator");
-		simulator.fade = fade;
+		simulator.fade = Fade();
 		simulator.buttonAttackLeft = Picture("buttonAttackLeft", new Rect(0, 0, 100, 100));
 		simulator.buttonRushLeft = Picture("buttonRushLeft", new Rect(100, 0, 100, 100));
 		simulator.buttonRushRight = Picture("buttonRushRight", new Rect(600, 0, 100, 100));
@@ -314,8 +310,7 @@ public class Host
 	private static void Ending ()
 	{
 		Common();
-		GUITextureCustomized fade = Fade();
-		Add<Ending>("Ending").fade = fade;
+		Add<Ending>("Ending").fade = Fade();
 		Add<ValueInStore>("ValueInStore");
 		Add<RiderAnimationsEnding>("RiderEnding").gameObject.AddComponent<Animation>();
 		Add<ZombieEnding>("ZombieEnding").gameObject.AddComponent<Animation>();
@@ -365,7 +360,6 @@ public class Host
 		return picture;
 	}
 
-	// Made before the scene's other scripts, so that its Start runs first.
 	private static GUITextureCustomized Fade ()
 	{
 		GUITextureCustomized fade = Picture("fade", new Rect(0, 0, Screen.width, Screen.height));
