@@ -91,9 +91,9 @@ public class MainMenu : MonoBehaviour {
 		leavingMenu = 			false;
 		showingExtrasMenu = 	false;
 		showingGameplayMenu = 	false;
-		FontManager.SetStyleFont(styleLabelCredits,0);
-		FontManager.SetStyleFont(styleButtonPopup,0);
-		FontManager.SetStyleFont(styleButtonExtrasOptions,0);
+		FontManager.SetStyleFont(styleLabelCredits,FontManager.FONT_A);
+		FontManager.SetStyleFont(styleButtonPopup,FontManager.FONT_A);
+		FontManager.SetStyleFont(styleButtonExtrasOptions,FontManager.FONT_A);
 		// The slide-in start sits one button height plus 10 above the top edge, so the button
 		// begins fully off screen.
 		buttonMenuExtrasInitialY = -Rects.buttonMenuExtras.height - 10;
@@ -120,12 +120,12 @@ public class MainMenu : MonoBehaviour {
 	}
 	#region init
 	void InitLoading(){
-		loading.font = FontManager.GetFont(0);
+		loading.font = FontManager.GetFont(FontManager.FONT_A);
 		loading.text = TextManager.GetString(TextLibrary.TEXT_LOADING);
 		loading.material.color = GameManager.colorTimer;
 		loading.enabled = false;
 		
-		loadingBorder.font = FontManager.GetFont(0);
+		loadingBorder.font = FontManager.GetFont(FontManager.FONT_A);
 		loadingBorder.text = TextManager.GetString(TextLibrary.TEXT_LOADING);
 		loadingBorder.material.color = GameManager.colorTimerDark;
 		loadingBorder.enabled = false;
@@ -133,12 +133,12 @@ public class MainMenu : MonoBehaviour {
 
 	
 	void InitTouchScreen(){
-		touchScreen.font = FontManager.GetFont(0);
+		touchScreen.font = FontManager.GetFont(FontManager.FONT_A);
 		touchScreen.text = TextManager.GetString(TextLibrary.TEXT_TOUCH_SCREEN);
 		touchScreen.material.color = GameManager.colorTimer;
 		touchScreen.enabled = false;
 		
-		touchScreenBorder.font = FontManager.GetFont(0);
+		touchScreenBorder.font = FontManager.GetFont(FontManager.FONT_A);
 		touchScreenBorder.text = TextManager.GetString(TextLibrary.TEXT_TOUCH_SCREEN);
 		touchScreenBorder.material.color = GameManager.colorTimerDark;
 		touchScreenBorder.enabled = false;

@@ -24,13 +24,13 @@ public class Opening : MonoBehaviour {
 	}
 	
 	void InitLoading(){
-		loading.font = FontManager.GetFont(0);
+		loading.font = FontManager.GetFont(FontManager.FONT_A);
 		loading.text = TextManager.GetString(TextLibrary.TEXT_LOADING);
 		loading.material.color = GameManager.colorTimer;
 		loading.enabled = false;
 		
 		
-		loadingS.font = FontManager.GetFont(0);
+		loadingS.font = FontManager.GetFont(FontManager.FONT_A);
 		loadingS.text = TextManager.GetString(TextLibrary.TEXT_LOADING);
 		loadingS.material.color = GameManager.colorTimerDark;
 		loadingS.enabled = false;

@@ -130,7 +130,7 @@ public class Simulator :  MonoBehaviour {
 		
 		Initialize();
 		// Volume is set after Initialize, which has already started the game music.
-		SoundManager.SetVolume(0, 0.9f);
+		SoundManager.SetVolume(SoundManager.CHANNEL_MUSIC, 0.9f);
 
 		fade.SetColorOn();
 		fade.FadeOff();
@@ -143,8 +143,8 @@ public class Simulator :  MonoBehaviour {
 	{
 		state = Simulator.STATE_OPENING;
 
-		FontManager.SetStyleFont(styleButtonExtrasOptions, 0);
-		FontManager.SetStyleFont(styleButtonSystem, 0);
+		FontManager.SetStyleFont(styleButtonExtrasOptions, FontManager.FONT_A);
+		FontManager.SetStyleFont(styleButtonSystem, FontManager.FONT_A);
 
 		buttonMenuExtrasInitialY = -Rects.buttonMenuExtras.height-10;
 		rectMenuExtras = Rects.buttonMenuExtras;
@@ -207,12 +207,12 @@ public class Simulator :  MonoBehaviour {
 	
 	private void InitLoading ()
 	{
-		loading.font = FontManager.GetFont(0);
+		loading.font = FontManager.GetFont(FontManager.FONT_A);
 		loading.text = TextManager.GetString(TextLibrary.TEXT_LOADING);
 		loading.material.color = GameManager.colorTimer;
 		loading.enabled = false;
 
-		loadingS.font = FontManager.GetFont(0);
+		loadingS.font = FontManager.GetFont(FontManager.FONT_A);
 		loadingS.text = TextManager.GetString(TextLibrary.TEXT_LOADING);
 		loadingS.material.color = GameManager.colorTimerDark;
 		loadingS.enabled = false;
@@ -220,12 +220,12 @@ public class Simulator :  MonoBehaviour {
 
 	private void InitTouchScreen ()
 	{
-		touchScreen.font = FontManager.GetFont(0);
+		touchScreen.font = FontManager.GetFont(FontManager.FONT_A);
 		touchScreen.text = TextManager.GetString(TextLibrary.TEXT_TOUCH_SCREEN);
 		touchScreen.material.color = GameManager.colorTimer;
 		touchScreen.enabled = false;
 
-		touchScreenS.font = FontManager.GetFont(0);
+		touchScreenS.font = FontManager.GetFont(FontManager.FONT_A);
 		touchScreenS.text = TextManager.GetString(TextLibrary.TEXT_TOUCH_SCREEN);
 		touchScreenS.material.color = GameManager.colorTimerDark;
 		touchScreenS.enabled = false;
@@ -233,12 +233,12 @@ public class Simulator :  MonoBehaviour {
 
 	private void InitGameOver ()
 	{
-		gameOver.font = FontManager.GetFont(0);
+		gameOver.font = FontManager.GetFont(FontManager.FONT_A);
 		gameOver.text = TextManager.GetString(TextLibrary.TEXT_GAME_OVER);
 		gameOver.material.color = GameManager.colorTimer;
 		gameOver.enabled = false;
 
-		gameOverS.font = FontManager.GetFont(0);
+		gameOverS.font = FontManager.GetFont(FontManager.FONT_A);
 		gameOverS.text = TextManager.GetString(TextLibrary.TEXT_GAME_OVER);
 		gameOverS.material.color = GameManager.colorTimerDark;
 		gameOverS.enabled = false;
@@ -763,7 +763,7 @@ public class Simulator :  MonoBehaviour {
 
 				string scoreStr3 = CustomTools.GetScoreDigitDist((int)Mathf.Round(score));
 				
-				FontManager.SetStyleFont(styleButtonSystem, 0);
+				FontManager.SetStyleFont(styleButtonSystem, FontManager.FONT_A);
 				
 				// Each label is drawn twice, in black offset 2 px left and down, then in colour,
 				// to give it a shadow.
@@ -870,7 +870,7 @@ public class Simulator :  MonoBehaviour {
 				
 				if (showMessage)
 				{
-					FontManager.SetStyleFont(styleClear, 0);
+					FontManager.SetStyleFont(styleClear, FontManager.FONT_A);
 					styleClear.normal.textColor = Color.black;
 					Rect rectLabelInfo = Rects.labelInfo;
 					rectLabelInfo.x = Rects.labelInfo.x - 2;

@@ -36,19 +36,19 @@ public class Tutorial :  MonoBehaviour {
 		// Tutorial text ids start at 26 and go up by one for each tap.
 		initialTextId = 26;
 		
-		FontManager.SetStyleFont(styleText, 0);
+		FontManager.SetStyleFont(styleText, FontManager.FONT_A);
 		
 		exit = false;
 	}
 	
 	private void InitLoading ()
 	{
-		loading.font = FontManager.GetFont(0);
+		loading.font = FontManager.GetFont(FontManager.FONT_A);
 		loading.text = TextManager.GetString(TextLibrary.TEXT_LOADING);
 		loading.material.color = GameManager.colorTimer;
 		loading.enabled = false;
 
-		loadingBorder.font = FontManager.GetFont(0);
+		loadingBorder.font = FontManager.GetFont(FontManager.FONT_A);
 		loadingBorder.text = TextManager.GetString(TextLibrary.TEXT_LOADING);
 		loadingBorder.material.color = GameManager.colorTimerDark;
 		loadingBorder.enabled = false;
