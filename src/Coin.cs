@@ -20,7 +20,7 @@ public class Coin : MonoBehaviour
 		if (alive && collider.transform.tag == "Rider") {
 		
 			// Each coin adds 12 to the score.
-			Simulator.desireScore += 12;
+			Simulator.desireScore += Simulator.COIN_SCORE;
 			alive = false;
 			
 			SoundManager.PlayOnce (SoundManager.SFX_COIN);

@@ -28,8 +28,8 @@ public class Soul : MonoBehaviour
 		{
 			if(collider.transform.tag == "Rider")
 			{
-				Simulator.desireScore += 100;
-				Simulator.timer += 7.0f;
+				Simulator.desireScore += Simulator.SOUL_SCORE;
+				Simulator.timer += Simulator.SOUL_TIME;
 				rider.TurboOn();
 				alive = false;
 				SoundManager.PlayOnce(SoundManager.SFX_GET_SOUL);

@@ -34,7 +34,7 @@ public class Tutorial :  MonoBehaviour {
 		fade.FadeOff();
 		
 		// Tutorial text ids start at 26 and go up by one for each tap.
-		initialTextId = 26;
+		initialTextId = TextLibrary.TEXT_TUTORIAL_MOVE;
 		
 		FontManager.SetStyleFont(styleText, FontManager.FONT_A);
 		
@@ -66,7 +66,7 @@ public class Tutorial :  MonoBehaviour {
 			loadingBorder.enabled = true;
 			fade.SetColorOn();
 			GameManager.GoToSimulator();
-			initialTextId = 30;
+			initialTextId = TextLibrary.TEXT_TUTORIAL_TARGET;
 		}
 	}
 	
@@ -109,7 +109,7 @@ public class Tutorial :  MonoBehaviour {
 						loadingBorder.enabled = true;
 						fade.SetColorOn();
 						GameManager.GoToSimulator();
-						initialTextId = 30;
+						initialTextId = TextLibrary.TEXT_TUTORIAL_TARGET;
 					}
 				}
 			}

@@ -113,8 +113,8 @@ public class Zombie : MonoBehaviour
 				}
 				else if(rider.riderAnimations.holdAttackOnRight || rider.riderAnimations.holdAttackOnLeft)
 				{
-					Simulator.desireScore+=115;
-					Simulator.timer += 7.0f;
+					Simulator.desireScore+=Simulator.ZOMBIE_SCORE;
+					Simulator.timer += Simulator.ZOMBIE_TIME;
 					if(Rider.currentWeapon == Simulator.SWORD)
 					{
 						if(head_secondary!=null)
