@@ -4,14 +4,14 @@ public class Accelerometer : MonoBehaviour {
 
   public static float GetAccForceX() {
     // This is scaled by frame time only, while Y and Z are also multiplied by 11.
-    return (((float)Input.acceleration.x)*Time.deltaTime);
+    return Input.acceleration.x * Time.deltaTime;
   }
 
   public static float GetAccForceY() {
-    return ((float)Input.acceleration.y * 11f) * Time.deltaTime;
+    return Input.acceleration.y * 11f * Time.deltaTime;
   }
 
   public static float GetAccForceZ() {
-    return ((float)Input.acceleration.z * 11f) * Time.deltaTime;
+    return Input.acceleration.z * 11f * Time.deltaTime;
   }
 }

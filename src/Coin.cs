@@ -25,10 +25,7 @@ public class Coin : MonoBehaviour
 			
 			SoundManager.PlayOnce (SoundManager.SFX_COIN);
 			
-			Vector3 pos = transform.position;
-			pos.y -= 500;
-			
-			GameObject obj = (GameObject) Instantiate (FX_coin, transform.position, Quaternion.identity);
+			Instantiate (FX_coin, transform.position, Quaternion.identity);
 			
 			if (Simulator.currentTarget != null) {
 				Simulator.currentTarget.currentCoins--;

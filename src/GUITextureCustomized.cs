@@ -130,8 +130,8 @@ public class GUITextureCustomized : MonoBehaviour {
 
       // Update position:
       if (allowUpdatePositon) {
-        currentPosition.x = (float)guiTexture.pixelInset.x;
-        currentPosition.y = (float)guiTexture.pixelInset.y;
+        currentPosition.x = guiTexture.pixelInset.x;
+        currentPosition.y = guiTexture.pixelInset.y;
 
         // Each frame moves from the current position, not the start, with t growing by 0.09.
         // Mathf.Lerp clamps t, so the target is reached exactly within about 12 frames, whatever

@@ -761,7 +761,7 @@ public class Simulator :  MonoBehaviour {
 					state = Simulator.STATE_SHOWING_EXTRAS_MENU;
 				}
 
-				string scoreStr3 = CustomTools.GetScoreDigitDist((int)Mathf.Round(score));
+				string scoreStr3 = CustomTools.GetScoreDigitDist(score);
 				
 				FontManager.SetStyleFont(styleButtonSystem, FontManager.FONT_A);
 				

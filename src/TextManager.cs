@@ -27,8 +27,7 @@ public class TextManager : MonoBehaviour
 		/// </summary>
 		public static String GetString (int id)
 		{
-				string text = library [id];
-				return text;
+				return library [id];
 		}
 	
 }
