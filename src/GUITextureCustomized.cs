@@ -56,12 +56,12 @@ public class GUITextureCustomized : MonoBehaviour {
     // Scale automatically:
     if (autoScale) {
       // First, determine orientation.
-      bool isWide = (Screen.width < Screen.height);
+      bool isPortrait = (Screen.width < Screen.height);
 
       float textureFactor = (float)guiTexture.texture.width / guiTexture.texture.height;
 
       // Based on orientation do different scaling
-      if (isWide) {
+      if (isPortrait) {
         // Scale based on width of iphone i.e: 320.
         newRect.width = guiTexture.pixelInset.width * Screen.width / 320;
       } else {

@@ -175,7 +175,7 @@ public class Simulator :  MonoBehaviour {
 		currentLifes = 3;
 		currentTargets = 0;
 		
-		ChangeStateType();
+		ChangeStageType();
 		
 		// The loop below makes exactly targetQty targets and ids, so each id is its target's index
 		// and all ten Initialize calls stay in bounds.
@@ -470,7 +470,7 @@ public class Simulator :  MonoBehaviour {
 		Invoke("ShowingRetry", TIME_TO_SHOW_GAMEOVER_AFTER_FAIL);
 	}
 
-	public void RequestOpening ()
+	public void RequestEnding ()
 	{
 		fade.FadeOn();
 		Invoke("LaunchEnding", TIME_TO_SHOW_GAMEOVER_AFTER_FAIL);
@@ -676,7 +676,7 @@ public class Simulator :  MonoBehaviour {
 	/// Cases are matched by value: crater is 2 and swamp is 1. Swamp reuses the cemetery real sky;
 	/// an unknown type changes no texture.
 	/// </summary>
-	public void ChangeStateType ()
+	public void ChangeStageType ()
 	{
 		switch (stageType)
 		{
@@ -761,7 +761,7 @@ public class Simulator :  MonoBehaviour {
 					state = Simulator.STATE_SHOWING_EXTRAS_MENU;
 				}
 
-				string scoreStr3 = CustomTools.GetScoreDigitDist(score);
+				string scoreText = CustomTools.GetScoreDigitDist(score);
 				
 				FontManager.SetStyleFont(styleButtonSystem, FontManager.FONT_A);
 				
@@ -771,10 +771,10 @@ public class Simulator :  MonoBehaviour {
 				Rect rect = Rects.score;
 				rect.x = Rects.score.x - 2;
 				rect.y = Rects.score.y + 2;
-				GUI.Label(rect, scoreStr3, styleButtonSystem);
+				GUI.Label(rect, scoreText, styleButtonSystem);
 				
 				styleButtonSystem.normal.textColor = Color.white;
-				GUI.Label(Rects.score, scoreStr3, styleButtonSystem);
+				GUI.Label(Rects.score, scoreText, styleButtonSystem);
 				
 				if (currentTarget != null)
 				{

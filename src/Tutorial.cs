@@ -12,7 +12,7 @@ public class Tutorial :  MonoBehaviour {
 	public TutorialPics[] pics;
 	private TutorialPics currentPic;
 	private int currentPicId;
-	private int initialTextId;
+	private int currentTextId;
 	
 	
 	void Start ()
@@ -34,7 +34,7 @@ public class Tutorial :  MonoBehaviour {
 		fade.FadeOff();
 		
 		// Tutorial text ids start at 26 and go up by one for each tap.
-		initialTextId = TextLibrary.TEXT_TUTORIAL_MOVE;
+		currentTextId = TextLibrary.TEXT_TUTORIAL_MOVE;
 		
 		FontManager.SetStyleFont(styleText, FontManager.FONT_A);
 		
@@ -66,13 +66,13 @@ public class Tutorial :  MonoBehaviour {
 			loadingBorder.enabled = true;
 			fade.SetColorOn();
 			GameManager.GoToSimulator();
-			initialTextId = TextLibrary.TEXT_TUTORIAL_TARGET;
+			currentTextId = TextLibrary.TEXT_TUTORIAL_TARGET;
 		}
 	}
 	
 	private void NextTextId ()
 	{
-		initialTextId++;
+		currentTextId++;
 	}
 	
 	void OnGUI ()
@@ -82,12 +82,12 @@ public class Tutorial :  MonoBehaviour {
 			if (fade.IsFadeFinished())
 			{
 				styleText.normal.textColor = GameManager.colorTimerDark;
-				GUI.Label(Rects.tutorialText, TextManager.GetString(initialTextId), styleText);
+				GUI.Label(Rects.tutorialText, TextManager.GetString(currentTextId), styleText);
 				Rect r = Rects.tutorialText;
 				r.x = Rects.tutorialText.x + 2;
 				r.y = Rects.tutorialText.y - 2;
 				styleText.normal.textColor = GameManager.colorTimer;
-				GUI.Label(r, TextManager.GetString(initialTextId), styleText);
+				GUI.Label(r, TextManager.GetString(currentTextId), styleText);
 				
 				if (GUI.Button(Rects.fullScreen, string.Empty, styleClear))
 				{
@@ -109,7 +109,7 @@ public class Tutorial :  MonoBehaviour {
 						loadingBorder.enabled = true;
 						fade.SetColorOn();
 						GameManager.GoToSimulator();
-						initialTextId = TextLibrary.TEXT_TUTORIAL_TARGET;
+						currentTextId = TextLibrary.TEXT_TUTORIAL_TARGET;
 					}
 				}
 			}
