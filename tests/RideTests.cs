@@ -175,6 +175,16 @@ public class RideTests : Play
 	public void EveryMissionComesUpUntilAllAreMet ()
 	{
 		ToRide();
+		// Drawn while all ten remain, the last mission listed comes up too.
+		global::Simulator simulator = GameObject.Find("Simulator").GetComponent<global::Simulator>();
+		bool lastCameUp = false;
+		for (int i = 0; i < 100; i++)
+		{
+			simulator.NewTarget();
+			lastCameUp |= global::Simulator.currentTarget.googlePlayID == "YOUR_ACHIEVEMENT_ID_9";
+		}
+		Assert.True(lastCameUp);
+		global::Simulator.currentTarget = null;
 		string told = string.Empty;
 		for (int i = 0; i < 10; i++)
 		{
@@ -189,8 +199,6 @@ public class RideTests : Play
 		{
 			Assert.Contains(unlocked, match => match.Groups[1].Value == id.ToString());
 		}
-		// With the generator seeded as it is, the last mission listed comes up before the end.
-		Assert.NotEqual("9", unlocked[9].Groups[1].Value);
 		Run("wait 4");
 		Assert.Null(global::Simulator.currentTarget);
 	}
